@@ -120,16 +120,18 @@ public class MenuTests : GameTest
 	[Fact]
 	public void J10_LinksOpenTheAppThenTheWebPage ()
 	{
-		Menu ("press Facebook fb", "press Twitter tw", "press Youtube you", "press MoreGames more", "press Rate rate");
+		Menu ("press Facebook fb");
 		Assert.Contains ("OpenURL: fb://profile/", Out);
-		Assert.Contains ("OpenURL: twitter://user?screen_name=", Out);
 		Assert.DoesNotContain ("OpenURL: https://www.facebook.com/", Out);
+		Do ("wait 1.1", "press Twitter tw");
+		Assert.Contains ("OpenURL: https://www.facebook.com/", Out);
+		Assert.Contains ("OpenURL: twitter://user?screen_name=", Out);
+		Do ("wait 1.1");
+		Assert.Contains ("OpenURL: https://twitter.com/", Out);
+		Do ("press Youtube you", "press MoreGames more", "press Rate rate");
 		Assert.Contains ("OpenURL: https://www.youtube.com/", Out);
 		Assert.Contains ("OpenURL: market://search?q=pub:", Out);
 		Assert.Contains ("OpenURL: market://details?id=", Out);
-		Do ("wait 1.1");
-		Assert.Contains ("OpenURL: https://www.facebook.com/", Out);
-		Assert.Contains ("OpenURL: https://twitter.com/", Out);
 	}
 
 	[Fact]

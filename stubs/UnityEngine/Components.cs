@@ -144,13 +144,11 @@ namespace UnityEngine
 		public float pitch = 1f;
 		public float volume = 1f;
 		public bool isPlaying { get; private set; }
-		/// <summary>The clip that PlayOneShot played last.</summary>
-		public AudioClip lastShot { get; private set; }
 
 		public void Play () { isPlaying = true; }
 		public void Pause () { isPlaying = false; }
 		public void UnPause () { isPlaying = true; }
-		public void PlayOneShot (AudioClip clip) { lastShot = clip; }
+		public void PlayOneShot (AudioClip clip) { }
 	}
 
 	public class Material

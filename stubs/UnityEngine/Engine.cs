@@ -121,6 +121,15 @@ namespace UnityEngine
 				}
 		}
 
+		/// <summary>The app goes to the background and comes back: OnApplicationPause(true), then (false), to every active script.</summary>
+		internal static void ApplicationPause ()
+		{
+			List<MonoBehaviour> scripts = Active ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList ();
+			foreach (bool paused in new [] { true, false })
+				foreach (MonoBehaviour mb in scripts)
+					Send (mb, "OnApplicationPause", paused);
+		}
+
 		/// <summary>Host: runs frames for that much time.</summary>
 		public static void Run (float seconds)
 		{

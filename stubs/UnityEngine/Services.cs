@@ -75,7 +75,13 @@ namespace UnityEngine
 			get { return Directory.CreateDirectory (Environment.GetEnvironmentVariable ("GAME_DATA") ?? Path.Combine (Path.GetTempPath (), "game-data")).FullName; }
 		}
 
-		public static void OpenURL (string url) { Console.WriteLine ("OpenURL: " + url); }
+		/// <summary>Web and store links open in another app, which pauses this one until it comes back; no app here takes other schemes.</summary>
+		public static void OpenURL (string url)
+		{
+			Console.WriteLine ("OpenURL: " + url);
+			if (url.StartsWith ("http") || url.StartsWith ("market:"))
+				Engine.ApplicationPause ();
+		}
 
 		/// <summary>Writes a blank placeholder image.</summary>
 		public static void CaptureScreenshot (string filename)
