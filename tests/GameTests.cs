@@ -44,8 +44,9 @@ public class GameTests : GameTest
 		float far = Vector3.Distance (monster.transform.position, Car.transform.position);
 		Do ("wait 1");
 		Assert.True (Vector3.Distance (monster.transform.position, Car.transform.position) < far);
-		Do ("wait 6");
-		Assert.True (The<PlayerHealth> ("car").currentHealth < 100f);
+		Do ("wait 4");
+		Assert.True (monster.GetComponentInChildren<Animator> ().GetBool ("IsAttacking"));
+		Assert.True (The<PlayerHealth> ("car").currentHealth < 90f);
 		for (int i = 0; i < 40 && WaveManager.wave == 0; i++) {
 			foreach (GameObject m in Monsters ())
 				m.GetComponent<EnemyHealth> ().TakeDamage (1000f);

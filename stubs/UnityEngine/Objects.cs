@@ -43,7 +43,6 @@ namespace UnityEngine
 
 	public sealed class GameObject : Object
 	{
-		string objName;
 		public string tag = "Untagged";
 		public int layer;
 		internal bool active = true, kept, prefab;
@@ -52,12 +51,11 @@ namespace UnityEngine
 
 		public GameObject (string name = "GameObject")
 		{
-			objName = name;
+			this.name = name;
 			transform = new Transform { go = this };
 			Engine.roots.Add (this);
 		}
 
-		public override string name { get { return objName; } set { objName = value; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy {
 			get { return !destroyed && active && (transform.parent == null ? !prefab : transform.parent.gameObject.activeInHierarchy); }
