@@ -27,13 +27,14 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
+		/// <summary>Host: the sphere's radius.</summary>
 		public float radius = 0.5f;
 	}
 
 	public class NavMeshAgent : Behaviour
 	{
-		public float speed = 3.5f;
-		public float stoppingDistance;
+		/// <summary>Host: set as the inspector would.</summary>
+		public float speed = 3.5f, stoppingDistance;
 		Vector3 destination;
 		bool hasPath;
 
@@ -220,6 +221,7 @@ namespace UnityEngine
 	public static class LayerMask
 	{
 		static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "Floor" };
+		/// <summary>Host: the layer's index.</summary>
 		public static int NameToLayer (string layerName) { return System.Array.IndexOf (names, layerName); }
 		public static int GetMask (params string[] layerNames) { return layerNames.Sum (n => 1 << NameToLayer (n)); }
 	}

@@ -53,6 +53,7 @@ namespace UnityEngine
 			Input.Advance ();
 		}
 
+		static List<T> Components<T> () { return Active ().SelectMany (g => g.components.OfType<T> ()).ToList (); }
 		internal static IEnumerable<GameObject> Tree (GameObject g) { return new [] { g }.Concat (g.transform.children.ToList ().SelectMany (c => Tree (c.gameObject))); }
 		internal static GameObject Root (GameObject g) { return g.transform.parent == null ? g : Root (g.transform.parent.gameObject); }
 
@@ -88,7 +89,7 @@ namespace UnityEngine
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.fixedTime += Time.deltaTime;
 			Starts ();
-			List<Behaviour> all = Active ().SelectMany (g => g.components.OfType<Behaviour> ()).ToList ();
+			List<Behaviour> all = Components<Behaviour> ();
 			List<MonoBehaviour> scripts = all.OfType<MonoBehaviour> ().ToList ();
 			if (Time.timeScale > 0f) {
 				foreach (MonoBehaviour mb in scripts.Where (Live))
@@ -113,7 +114,7 @@ namespace UnityEngine
 		/// <summary>Host: Start for the scripts that have not started, as a frame begins; a button press comes after it.</summary>
 		public static void Starts ()
 		{
-			foreach (MonoBehaviour mb in Active ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList ())
+			foreach (MonoBehaviour mb in Components<MonoBehaviour> ())
 				if (Live (mb) && !mb.started) {
 					mb.started = true;
 					if (Send (mb, "Start") is IEnumerator routine)
@@ -124,7 +125,7 @@ namespace UnityEngine
 		/// <summary>The app goes to the background and comes back: OnApplicationPause(true), then (false), to every active script.</summary>
 		internal static void ApplicationPause ()
 		{
-			List<MonoBehaviour> scripts = Active ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList ();
+			List<MonoBehaviour> scripts = Components<MonoBehaviour> ();
 			foreach (bool paused in new [] { true, false })
 				foreach (MonoBehaviour mb in scripts)
 					Send (mb, "OnApplicationPause", paused);
@@ -291,7 +292,7 @@ namespace UnityEngine
 		/// <summary>Overlapping colliders, one at least a trigger: Enter, then Stay, then Exit when they part.</summary>
 		static void Triggers ()
 		{
-			List<Collider> all = Active ().SelectMany (g => g.components.OfType<Collider> ()).ToList ();
+			List<Collider> all = Components<Collider> ();
 			Dictionary<long, Collider[]> now = new Dictionary<long, Collider[]> ();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++) {

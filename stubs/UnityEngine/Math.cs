@@ -46,7 +46,7 @@ namespace UnityEngine
 			Vector3 to = target - current;
 			return to.magnitude <= maxDistanceDelta ? target : current + to.normalized * maxDistanceDelta;
 		}
-		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (Num.Vector3.Cross (a.Sys, b.Sys)); }
+		internal static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (Num.Vector3.Cross (a.Sys, b.Sys)); }
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.Sys + b.Sys); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.Sys - b.Sys); }
