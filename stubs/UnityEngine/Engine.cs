@@ -177,10 +177,8 @@ namespace UnityEngine
 					x.components.ForEach (c => c.destroyed = true);
 				}
 			} else if (o is Component c) {
-				if (c is Behaviour b && b.enableSent) {
-					b.enableSent = false;
-					b.Disabled ();
-				}
+				if (c is Behaviour b)
+					Disable (b);
 				c.destroyed = true;
 				c.gameObject.components.Remove (c);
 			}
@@ -212,16 +210,21 @@ namespace UnityEngine
 			b.Enabled ();
 		}
 
+		internal static void Disable (Behaviour b)
+		{
+			if (!b.enableSent)
+				return;
+			b.enableSent = false;
+			b.Disabled ();
+		}
+
 		/// <summary>OnDisable for an object about to become inactive; its coroutines stop.</summary>
 		internal static void Deactivate (GameObject g)
 		{
 			foreach (GameObject x in Tree (g).Where (x => x.activeInHierarchy).ToList ())
 				foreach (Behaviour b in x.components.OfType<Behaviour> ().ToList ()) {
 					timers.RemoveAll (t => t.owner == b && t.routine != null);
-					if (b.enableSent) {
-						b.enableSent = false;
-						b.Disabled ();
-					}
+					Disable (b);
 				}
 		}
 

@@ -132,10 +132,8 @@ namespace UnityEngine
 				on = value;
 				if (value && go != null && go.activeInHierarchy && !Engine.building)
 					Engine.Enable (this);
-				else if (!value && enableSent) {
-					enableSent = false;
-					Disabled ();
-				}
+				else if (!value)
+					Engine.Disable (this);
 			}
 		}
 		internal virtual void Enabled () { }
