@@ -215,10 +215,23 @@ public class RuleTests : GameTest
 		Garage ();
 		Assert.Equal ((1, 200), (Pref ("ads"), Pref ("bank")));
 		Assert.Equal (new [] { "seltenix.monstercake.noads" }, GoogleIABManager.owned);
+		foreach (string started in new [] { "Heyzap: start", "Flurry: startSession", "PlayGameServices: signed in" })
+			Assert.Contains (started, Out);
 		Do ("press ShopButton goShop", "press Shop buyInApp seltenix.monstercake.coins1300");
 		Assert.Contains ("purchaseProduct seltenix.monstercake.coins1300 (unpaid)", Out);
 		Assert.Equal (200, Pref ("bank"));
 		Assert.Equal (new [] { "seltenix.monstercake.noads" }, GoogleIABManager.owned);
+	}
+
+	[Fact]
+	public void Ads_AListenerThatThrowsIsPrintedAndTheNextAnswerStillComes ()
+	{
+		Menu ("wait 0.2", "press Chartboost showReward", "press Play play", "wait 3");
+		Assert.Equal (1, Count (Out, "NullReferenceException"));
+		Assert.Equal (20, Pref ("bank"));
+		Assert.Equal (50f, Camera.main.transform.eulerAngles.y, 1);
+		Do ("press Start start", "wait 3");
+		Assert.True (The<PlayerFuel> ("car").currentFuel < 60f);
 	}
 
 	[Fact]

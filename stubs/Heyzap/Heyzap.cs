@@ -1,5 +1,5 @@
 // Stand-in for the Heyzap ad network SDK: fetching makes an ad available at once, showing one tells the
-// listener what a shown ad would, and prints.
+// listener what a shown ad would, each state as its own message, and prints.
 using System;
 
 namespace Heyzap
@@ -22,7 +22,7 @@ namespace Heyzap
 			this.rewarded = rewarded;
 		}
 
-		void Tell (string state) { listener?.Invoke (state, ""); }
+		void Tell (string state) { UnityEngine.Engine.Answer ("Heyzap " + kind + " listener", () => listener?.Invoke (state, "")); }
 
 		internal void Fetch ()
 		{

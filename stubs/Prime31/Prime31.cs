@@ -1,6 +1,6 @@
 // Stand-in for the Prime31 plug-ins: Flurry analytics, Play Game Services sign-in and scores, Google in-app
 // billing. Analytics and game-service calls print; billing answers unpaid unless a test's own call sets it
-// to pay, and no start, setting or scene can.
+// to pay, and no start, setting or scene can. Each billing event is its own message, as in Unity.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,30 +62,33 @@ namespace Prime31
 		/// <summary>The products owned and not yet consumed.</summary>
 		internal static readonly List<string> owned = new List<string> ();
 
-		internal static void Init () { billingSupportedEvent?.Invoke (); }
+		/// <summary>Each answer comes as its own message, as the plug-in's are: a listener's exception is printed there.</summary>
+		static void Answer (string name, Action answer) { UnityEngine.Engine.Answer ("GoogleIABManager." + name, answer); }
+
+		internal static void Init () { Answer (nameof (billingSupportedEvent), () => billingSupportedEvent?.Invoke ()); }
 
 		internal static void Query (string[] skus)
 		{
-			queryInventorySucceededEvent?.Invoke (owned.Select (id => new GooglePurchase { productId = id }).ToList (), skus.Select (id => new GoogleSkuInfo { productId = id }).ToList ());
+			Answer (nameof (queryInventorySucceededEvent), () => queryInventorySucceededEvent?.Invoke (owned.Select (id => new GooglePurchase { productId = id }).ToList (), skus.Select (id => new GoogleSkuInfo { productId = id }).ToList ()));
 		}
 
 		internal static void Purchase (string sku)
 		{
 			Console.WriteLine ("GoogleIAB: purchaseProduct " + sku + (pays ? " (paid)" : " (unpaid)"));
 			if (!pays) {
-				purchaseFailedEvent?.Invoke ("unpaid", 1);
+				Answer (nameof (purchaseFailedEvent), () => purchaseFailedEvent?.Invoke ("unpaid", 1));
 				return;
 			}
 			owned.Add (sku);
-			purchaseSucceededEvent?.Invoke (new GooglePurchase { productId = sku });
+			Answer (nameof (purchaseSucceededEvent), () => purchaseSucceededEvent?.Invoke (new GooglePurchase { productId = sku }));
 		}
 
 		internal static void Consume (string sku)
 		{
 			if (owned.Remove (sku))
-				consumePurchaseSucceededEvent?.Invoke (new GooglePurchase { productId = sku });
+				Answer (nameof (consumePurchaseSucceededEvent), () => consumePurchaseSucceededEvent?.Invoke (new GooglePurchase { productId = sku }));
 			else
-				consumePurchaseFailedEvent?.Invoke ("not owned: " + sku);
+				Answer (nameof (consumePurchaseFailedEvent), () => consumePurchaseFailedEvent?.Invoke ("not owned: " + sku));
 		}
 	}
 

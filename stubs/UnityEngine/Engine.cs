@@ -258,6 +258,16 @@ namespace UnityEngine
 
 		static void Report (Exception e, string where) { Console.WriteLine (e.GetType ().Name + ": " + e.Message + " (in " + where + ")"); }
 
+		/// <summary>A plug-in's answer, delivered as its own message: an exception in a listener is printed, and the caller goes on.</summary>
+		internal static void Answer (string where, Action answer)
+		{
+			try {
+				answer ();
+			} catch (Exception e) {
+				Report (e, where);
+			}
+		}
+
 		internal static GameObject Clone (GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
 			GameObject g = new GameObject (source.name) { tag = source.tag, layer = source.layer, active = source.active };
