@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.IO;
 using Prime31;
 
@@ -7,21 +8,29 @@ public class Share : MonoBehaviour {
 	private string filename;
 
 	/// <summary>
-	/// Shares the score text with a screenshot through the Android chooser.
+	/// Shares the score text with a screenshot through the Android chooser, once the screenshot is on disk.
 	/// </summary>
 	public void shareScore(){
+		StartCoroutine(shareWhenCaptured());
+	}
+
+	IEnumerator shareWhenCaptured(){
 		FlurryAnalytics.logEvent ("Share");
 		string shareText = "YUMMY CAKE! Here's my score: " +ScoreManager.score+". Monster Cake: market://details?id=seltenix.monstercake @Seltenix @GooglePlay ";
 		string screenshotName = "MonsterCake.png";
 		
-		// CaptureScreenshot writes the file asynchronously, near the end of the frame, so the file
-		// may not be on disk yet when the intent is sent. If the first share finds no file, this
-		// is the likely cause.
-		Application.CaptureScreenshot(screenshotName);  
-		
 		// CaptureScreenshot saves a relative name under persistentDataPath on Android, which is
 		// what this path mirrors.
 		string destination = Path.Combine(Application.persistentDataPath, screenshotName);
+		
+		// CaptureScreenshot writes the file asynchronously, near the end of the frame, so the
+		// earlier screenshot is removed first and the intent waits until the new file is on disk.
+		File.Delete(destination);
+		Application.CaptureScreenshot(screenshotName);  
+		while(!File.Exists(destination))
+		{
+			yield return null;
+		}
 		
 		AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
 		

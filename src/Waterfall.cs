@@ -41,7 +41,7 @@ public class Waterfall : MonoBehaviour
 		}
 		if (adState.Equals ("hide")) {
 			UnityEngine.Time.timeScale = 1;
-			if (!Heyzap.HZInterstitialAd.IsAvailable ()) {
+			if (!Heyzap.HZIncentivizedAd.IsAvailable ()) {
 				Heyzap.HZIncentivizedAd.Fetch ();
 			}
 		}
@@ -56,7 +56,7 @@ public class Waterfall : MonoBehaviour
 		if (adState.Equals ("fetch_failed")) {
 		}
 		if (adState.Equals ("incentivized_result_complete")) {
-			if (!Heyzap.HZInterstitialAd.IsAvailable ()) {
+			if (!Heyzap.HZIncentivizedAd.IsAvailable ()) {
 				Heyzap.HZIncentivizedAd.Fetch ();
 			}
 			// The reward goes through Instance, so the Waterfall object must have run Awake before
@@ -64,11 +64,15 @@ public class Waterfall : MonoBehaviour
 			Instance.updateReward ();
 		}
 		if (adState.Equals ("incentivized_result_incomplete")) {
-			if (!Heyzap.HZInterstitialAd.IsAvailable ()) {
+			if (!Heyzap.HZIncentivizedAd.IsAvailable ()) {
 				Heyzap.HZIncentivizedAd.Fetch ();
 			}
-			// An incomplete view grants nothing, but timeScale is still restored here.
+			// An incomplete view grants nothing, but timeScale and the music paused in showReward
+			// are still restored here.
 			UnityEngine.Time.timeScale = 1;
+			if (PlayerPrefs.GetInt ("music") == 0) {
+				GameObject.Find ("Chartboost").GetComponents<AudioSource> () [0].UnPause ();
+			}
 		}
 	});
 	/// <summary>
@@ -145,7 +149,7 @@ public class Waterfall : MonoBehaviour
 	}
 	/// <summary>
 	/// Pauses the first AudioSource on "Chartboost" before a rewarded ad when music is on;
-	/// updateReward resumes it.
+	/// updateReward, or an incomplete view, resumes it.
 	/// </summary>
 	public static void showReward(){
 		

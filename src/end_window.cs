@@ -18,6 +18,7 @@ public class end_window : MonoBehaviour {
     public AudioClip coins;
     public GameObject loadImage;
     public Waterfall waterfall;
+    private bool banked;
     
 	void OnEnable () {
         score.text = ""+ScoreManager.score;        
@@ -44,7 +45,7 @@ public class end_window : MonoBehaviour {
 
     /// <summary>
     /// The level is a step of the tally animation. Steps 1 to 4 only update the displayed cash,
-    /// while step 5 also banks the kill bonuses. Calling step 5 twice would bank them twice.
+    /// while step 5 also banks the kill bonuses, once, however often it is called.
     /// </summary>
     public void calcScore(int level)
     {      
@@ -83,10 +84,14 @@ public class end_window : MonoBehaviour {
             cash.text = ""+(ScoreManager.cash + Mathf.FloorToInt(ScoreManager.monster1*score1) + Mathf.FloorToInt(ScoreManager.monster2*score2) + Mathf.FloorToInt(ScoreManager.monster3*score3) + Mathf.FloorToInt(ScoreManager.monster4*score4) + Mathf.FloorToInt(ScoreManager.monster5*score5));            
             GetComponent<SoundPlay>().PlaySoundPitchCustom(coins,0.01f);
             // The bonus is added on top of the in-run cash that Death already banked.
-            PlayerPrefs.SetInt("bank", PlayerPrefs.GetInt("bank") + Mathf.FloorToInt(ScoreManager.monster1*score1)
-                                        + Mathf.FloorToInt(ScoreManager.monster2*score2) + Mathf.FloorToInt(ScoreManager.monster3*score3) 
-                                        + Mathf.FloorToInt(ScoreManager.monster4*score4) + Mathf.FloorToInt(ScoreManager.monster5*score5));
-            PlayerPrefs.Save();
+            if(!banked)
+            {
+                banked = true;
+                PlayerPrefs.SetInt("bank", PlayerPrefs.GetInt("bank") + Mathf.FloorToInt(ScoreManager.monster1*score1)
+                                            + Mathf.FloorToInt(ScoreManager.monster2*score2) + Mathf.FloorToInt(ScoreManager.monster3*score3) 
+                                            + Mathf.FloorToInt(ScoreManager.monster4*score4) + Mathf.FloorToInt(ScoreManager.monster5*score5));
+                PlayerPrefs.Save();
+            }
         }        
     }
 }

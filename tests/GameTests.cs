@@ -127,6 +127,8 @@ public class GameTests : GameTest
 		Do ("wait 4");
 		Assert.Equal ("60", Label ("EndCash"));
 		Assert.Equal (60, Pref ("bank"));
+		Do ("press EndWindow skip");
+		Assert.Equal (60, Pref ("bank"));
 	}
 
 	[Fact]
@@ -134,8 +136,10 @@ public class GameTests : GameTest
 	{
 		Run ();
 		The<PlayerHealth> ("car").TakeDamage (500f);
-		Do ("wait 1.3", "press Share shareScore");
-		string shot = Out.Split ('\n').First (l => l.StartsWith ("CaptureScreenshot: ")).Substring (19).Trim ();
+		Do ("wait 1.3", "press Share shareScore", "wait 0.1", "press Share shareScore", "wait 0.1");
+		string[] sent = Out.Split ('\n').Where (l => l.StartsWith ("CaptureScreenshot: ") || l.Contains ("startActivity")).ToArray ();
+		Assert.Equal (new [] { true, false, true, false }, sent.Select (l => l.StartsWith ("CaptureScreenshot: ")));
+		string shot = sent [0].Substring (19).Trim ();
 		Assert.True (File.Exists (shot));
 		Assert.StartsWith (Application.persistentDataPath, shot);
 		Assert.Contains ("putExtra(android.content.Intent.EXTRA_TEXT, YUMMY CAKE! Here's my score: 0.", Out);

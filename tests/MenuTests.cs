@@ -98,6 +98,9 @@ public class MenuTests : GameTest
 		Assert.Equal (20, Pref ("bank"));
 		Assert.Equal ("20", Label ("Coins"));
 		Assert.Equal (1f, Time.timeScale);
+		Heyzap.HZInterstitialAd.slot.available = true;
+		Do ("press Chartboost showReward", "press Chartboost showReward");
+		Assert.Equal (60, Pref ("bank"));
 	}
 
 	[Fact]

@@ -17,6 +17,7 @@ namespace UnityEngine
 		internal static readonly List<Timer> timers = new List<Timer> ();
 		static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>> ();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>> ();
+		static readonly List<Action> frameEnd = new List<Action> ();
 		static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo> ();
 		static Dictionary<long, Collider[]> touching = new Dictionary<long, Collider[]> ();
 		internal static bool building, inFrame;
@@ -44,6 +45,7 @@ namespace UnityEngine
 			foreach (GameObject g in roots.ToArray ())
 				DestroyNow (g);
 			doomed.Clear ();
+			frameEnd.Clear ();
 			timers.Clear ();
 			touching.Clear ();
 			pendingScene = -1;
@@ -106,10 +108,17 @@ namespace UnityEngine
 			foreach (Timer t in timers.ToArray ())
 				if (timers.Contains (t) && t.endOfFrame)
 					Resume (t);
+			foreach (Action done in frameEnd.ToArray ()) {
+				frameEnd.Remove (done);
+				done ();
+			}
 			Input.Advance ();
 			Flush ();
 			inFrame = false;
 		}
+
+		/// <summary>Work that Unity does once the frame is drawn, after the end-of-frame coroutines.</summary>
+		internal static void AtFrameEnd (Action work) { frameEnd.Add (work); }
 
 		/// <summary>Host: Start for the scripts that have not started, as a frame begins; a button press comes after it.</summary>
 		public static void Starts ()

@@ -83,12 +83,14 @@ namespace UnityEngine
 				Engine.ApplicationPause ();
 		}
 
-		/// <summary>Writes a blank placeholder image.</summary>
+		/// <summary>Writes a blank placeholder image when the frame ends, as Unity writes the capture after drawing it.</summary>
 		public static void CaptureScreenshot (string filename)
 		{
 			string path = Path.Combine (persistentDataPath, filename);
-			System.IO.File.WriteAllBytes (path, new byte[0]);
-			Console.WriteLine ("CaptureScreenshot: " + path);
+			Engine.AtFrameEnd (() => {
+				System.IO.File.WriteAllBytes (path, new byte[0]);
+				Console.WriteLine ("CaptureScreenshot: " + path);
+			});
 		}
 	}
 
