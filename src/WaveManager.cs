@@ -46,7 +46,7 @@ public class WaveManager : MonoBehaviour {
 			int suma2 = 0;
 
 			for(int i = monstersRange;i>=2;i--){
-				numbers[i-1] = Mathf.FloorToInt((float)numOfMonsters*percentage[i-1]/sum);
+				numbers[i-1] = Mathf.FloorToInt(numOfMonsters*percentage[i-1]/sum);
 				suma2 += numbers[i-1]; 
 			}
 			numbers[0] = numOfMonsters - suma2;
