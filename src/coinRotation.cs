@@ -59,9 +59,8 @@ public class coinRotation : MonoBehaviour {
 				y=1;
 			}
 		}
-		Vector2 gg = new Vector2 (x, y);
 		// Frame (1,1) maps to offset (0, 0.75), the top-left cell. y counts rows from the top.
-		transform.GetChild (0).GetComponent<Renderer> ().material.SetTextureOffset ("_MainTex", new Vector2 (0.25f * (gg.x  - 1), 1 - 0.25f * (gg.y)));
+		transform.GetChild (0).GetComponent<Renderer> ().material.SetTextureOffset ("_MainTex", new Vector2 (0.25f * (x - 1), 1 - 0.25f * y));
 		transform.GetChild (0).GetComponent<Renderer> ().material.SetTextureScale ("_MainTex", new Vector2 (0.25f, 0.25f));
 	}
 	
