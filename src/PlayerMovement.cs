@@ -87,9 +87,9 @@ public class PlayerMovement : MonoBehaviour
 
                     Quaternion newRotation = Quaternion.LookRotation (playerToMouse);
                     movement = playerToMouse.normalized * speed * Time.deltaTime;                                
-                    Quaternion newRotatation = Quaternion.Slerp (transform.rotation, newRotation, Time.deltaTime * rotationSpeed);
+                    Quaternion smoothedRotation = Quaternion.Slerp (transform.rotation, newRotation, Time.deltaTime * rotationSpeed);
                     
-                    playerRigidbody.MoveRotation (newRotatation);
+                    playerRigidbody.MoveRotation (smoothedRotation);
                     playerRigidbody.MovePosition (transform.position + movement);   
                     
                     audios.pitch = Mathf.Lerp(GetComponent<AudioSource>().pitch,1.2f,0.15f);
